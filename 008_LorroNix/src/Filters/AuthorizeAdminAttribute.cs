@@ -1,0 +1,41 @@
+using LorroNix.Models;
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+namespace LorroNix.Filters
+{
+    public class AuthorizeAdminAttribute : ActionFilterAttribute
+    {
+        private readonly ODdataDataContext ODdata = new ODdataDataContext(
+                 System.Configuration.ConfigurationManager.ConnectionStrings["OpendayConnectionString"].ConnectionString
+            );
+
+        public override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            var session = filterContext.HttpContext.Session;
+            string user = session["user"]?.ToString();
+
+            if (string.IsNullOrEmpty(user))
+            {
+                // Nếu không đăng nhập chuyển về trang chủ
+                filterContext.Result = new RedirectToRouteResult(new
+                    System.Web.Routing.RouteValueDictionary(new { controller = "Home", action = "RequestPage" }));
+                return;
+            }
+
+            // Kiểm tra người dùng có tồn tại và có quyền admin không
+            var foundUser = ODdata.USERs.FirstOrDefault(u => u.ID.Trim() == user);
+
+            // Kiểm tra quyền admin (NO = 1: cho đến NO <= 10: phải trợ lí mới vào được)
+            if (foundUser == null || foundUser.NO > 10)
+            {
+                filterContext.Result = new RedirectToRouteResult(new
+                         System.Web.Routing.RouteValueDictionary(new { controller = "Home", action = "RequestPage" }));
+                return;
+            }
+            base.OnActionExecuting(filterContext);
+        }
+    }
+}
