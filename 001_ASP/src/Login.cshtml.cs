@@ -35,7 +35,6 @@ namespace ASP {
     
     #line default
     #line hidden
-    using System.Web.Optimization;
     
     #line 7 "D:\MELRIREL\MELRIREL_Repository_backup\Views\Account\Login.cshtml"
     using System.Web.Routing;
@@ -46,6 +45,7 @@ namespace ASP {
     using System.Runtime.CompilerServices;
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Account/Login.cshtml")]
     public class _Page_Views_Account_Login_cshtml : System.Web.Mvc.WebViewPage<dynamic> {
         
         public _Page_Views_Account_Login_cshtml() {
@@ -413,7 +413,6 @@ namespace __ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.UI;
     

@@ -1,34 +1,24 @@
 namespace ASP {
     using Microsoft.AspNet.Identity;
     using System;
-    using System.Data.Entity;
     using System.Security.Claims;
     using System.Web.Helpers;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using ASP;
-    using Microsoft.AspNet.Identity.EntityFramework;
     using Microsoft.Owin;
-    using OpenDayWeb;
-    using OpenDayWeb.Attributes;
-    using OpenDayWeb.Controllers;
-    using OpenDayWeb.Extensions;
-    using OpenDayWeb.Helpers;
-    using OpenDayWeb.Models;
-    using QRCoder;
-    using WebGrease.Css.Extensions;
     
     
     /// <summary>
     /// Renders the shared header piece: a greeting with a popup holding the visitor's claims, a QR
     /// code and a log-out action when signed in, otherwise only a login link.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/_LoginPartial.cshtml")]
     public class _Page_Views_Shared__LoginPartial_cshtml : System.Web.Mvc.WebViewPage<object> {
         
         public _Page_Views_Shared__LoginPartial_cshtml() {
@@ -261,7 +251,6 @@ namespace __ASP {
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.Data.Common;
-    using System.Data.Entity;
     using System.EnterpriseServices;
     using System.Web;
     using System.Web.Configuration;
@@ -283,14 +272,6 @@ namespace __ASP {
         
         private static object Create_ASP__Page_Views_Shared__MobileLayout_cshtml() {
             return new ASP._Page_Views_Shared__MobileLayout_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Shared__LayoutScanner_cshtml() {
-            return new ASP._Page_Views_Shared__LayoutScanner_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Shared__LayoutAdmin_cshtml() {
-            return new ASP._Page_Views_Shared__LayoutAdmin_cshtml();
         }
         
         private static object Create_ASP__Page_Views_Shared__LoginPartial_cshtml() {

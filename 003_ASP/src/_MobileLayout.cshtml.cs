@@ -53,7 +53,6 @@ namespace ASP {
     #line hidden
     
     #line 10 "..\..\Views\Shared\_MobileLayout.cshtml"
-    using System.Web.Optimization;
     
     #line default
     #line hidden
@@ -66,7 +65,6 @@ namespace ASP {
     using System.Runtime.CompilerServices;
     
     #line 12 "..\..\Views\Shared\_MobileLayout.cshtml"
-    using IdentityServer.Models;
     
     #line default
     #line hidden
@@ -77,12 +75,12 @@ namespace ASP {
     #line hidden
     
     #line 14 "..\..\Views\Shared\_MobileLayout.cshtml"
-    using IdentityServer.Helpers;
     
     #line default
     #line hidden
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("WebPageGenerator", "2.0.0")]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/_MobileLayout.cshtml")]
     public class _Page_Views_Shared__MobileLayout_cshtml : System.Web.Mvc.WebViewPage<object> {
         public _Page_Views_Shared__MobileLayout_cshtml() {
         }

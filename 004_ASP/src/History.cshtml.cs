@@ -11,7 +11,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -32,22 +31,19 @@ namespace ASP
     ;
     
     #line 3 "..\..\Views\Registration\History.cshtml"
-    using LorroNix.Models.ViewModels
     
     #line default
     #line hidden
-    ;
     
     #line 4 "..\..\Views\Registration\History.cshtml"
-    using LorroNix.Services
     
     #line default
     #line hidden
-    ;
     using System.Web.UI;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.WebPages.Razor", "3.0.0.0")]
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Registration/History.cshtml")]
     public class _Page_Views_Registration_History_cshtml : System.Web.Mvc.WebViewPage<IEnumerable<LorroNix.Models.CLASS>>
     {
 

@@ -1,10 +1,8 @@
 namespace ASP {
     using LorroNix;
     using LorroNix.Models;
-    using LorroNix.Models.ViewModels;
     using System;
     using System.Collections.Generic;
-    using System.Data.Entity;
     using System.Linq;
     using System.Security.Claims;
     using System.Web;
@@ -12,14 +10,11 @@ namespace ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using Microsoft.AspNet.Identity;
-    using Telerik.Web.Mvc;
-    using Telerik.Web.Mvc.UI;
     
     
     #line 3 "..\..\Views\User\List.cshtml"
@@ -27,6 +22,7 @@ namespace ASP {
     /// Razor view over the attendee list. Each USER becomes one table row, in the order the model
     /// enumerates.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/User/List.cshtml")]
     public class _Page_Views_User_List_cshtml : System.Web.Mvc.WebViewPage<IEnumerable<LorroNix.Models.USER>> {
         public _Page_Views_User_List_cshtml() {
         }

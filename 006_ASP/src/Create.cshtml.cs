@@ -18,6 +18,7 @@ using LorroNix.Models;
 /// Razor view class for the create form; the model it renders is USER_MODEL, so every field helper
 /// below binds to a property of that type and the posted names match those properties.
 /// </summary>
+[System.Web.WebPages.PageVirtualPathAttribute("~/Views/User/Create.cshtml")]
 public class _Page_Views_User_Create_cshtml : System.Web.Mvc.WebViewPage<LorroNix.Models.USER_MODEL>
 {
 /// <summary>

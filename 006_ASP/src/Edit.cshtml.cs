@@ -27,7 +27,6 @@ namespace ASP
     #line hidden
     using System.IO;
     using System.Web;
-    using Telerik.Web.Mvc;
     
     using System.Web.Configuration;
     using System.Web.Security;
@@ -41,6 +40,7 @@ namespace ASP
     /// access below assumes the controller passed a non-null USER; a null model throws on the first
     /// Model.FULLNAME read.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/User/Edit.cshtml")]
     public class _Page_Views_User_Edit_cshtml : System.Web.Mvc.WebViewPage<LorroNix.Models.USER>
     {
         public _Page_Views_User_Edit_cshtml()

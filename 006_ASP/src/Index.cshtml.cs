@@ -8,7 +8,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
@@ -32,6 +31,7 @@ namespace ASP
     #line hidden
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/User/Index.cshtml")]
     public partial class _Page_Views_User_Index_cshtml : System.Web.Mvc.WebViewPage<System.Collections.Generic.IEnumerable<LorroNix.Models.USER>>
     {
         public _Page_Views_User_Index_cshtml()

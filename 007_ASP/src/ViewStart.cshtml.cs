@@ -1,5 +1,6 @@
 namespace ASP
 {
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/_ViewStart.cshtml")]
     public class _Page_Views__ViewStart_cshtml : System.Web.Mvc.ViewStartPage
     {
         public _Page_Views__ViewStart_cshtml()

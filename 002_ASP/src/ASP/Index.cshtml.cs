@@ -7,6 +7,7 @@ namespace ASP {
     /// popup and the page script. Every value written through Write is HTML-encoded by the view
     /// engine; only WriteLiteral output goes out raw.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Regist/Index.cshtml")]
     public class _Page_Views_Regist_Index_cshtml : System.Web.Mvc.WebViewPage<System.Collections.Generic.IEnumerable<LorroNix.Controllers.RegistController.CLASS_STAT_MODEL>> {
         
         public _Page_Views_Regist_Index_cshtml() {

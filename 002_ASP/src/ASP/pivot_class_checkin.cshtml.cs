@@ -22,7 +22,6 @@ namespace ASP
     using Microsoft.CSharp.RuntimeBinder;
     
     #line 2 "..\..\Regist\pivot_class_checkin.cshtml"
-    using System.Data.Entity;
     
     #line default
     #line hidden
@@ -42,6 +41,7 @@ namespace ASP
     #line default
     #line hidden
     
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Regist/pivot_class_checkin.cshtml")]
     public class _Page_Views_Regist_pivot_class_checkin_cshtml : System.Web.Mvc.WebViewPage<LorroNix.Models.PivotReportViewModel>
     {
         public _Page_Views_Regist_pivot_class_checkin_cshtml()
@@ -495,10 +495,6 @@ namespace __ASP
         private static object Create_ASP__Page_Views_Regist_scanner_cshtml()
         {
             return new ASP._Page_Views_Regist_scanner_cshtml();
-        }
-        private static object Create_ASP__Page_Views_Regist_checkinmanager_cshtml()
-        {
-            return new ASP._Page_Views_Regist_checkinmanager_cshtml();
         }
         private static object Create_ASP__Page_Views_Regist_Index_cshtml()
         {

@@ -15,7 +15,6 @@ namespace ASP
     using System.Web.Routing;
     
     #line 1 "..\..\Views\Regist\scanner.cshtml"
-    using LorroNix.Utils;
     
     #line default
     #line hidden
@@ -33,6 +32,7 @@ namespace ASP
 
     [CompilerGenerated()]
     [GeneratedCode("RazorGenerator", "3.0.0.0")]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Regist/scanner.cshtml")]
     public class _Page_Views_Regist_scanner_cshtml : System.Web.Mvc.WebViewPage<LorroNix.Models.CLASS>
     {
         public _Page_Views_Regist_scanner_cshtml()

@@ -12,16 +12,15 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using LorroNix.Models;
     using System.Web.WebPages.Html;
-    using LorroNix.Utils;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using Newtonsoft.Json.Linq;
     using Newtonsoft.Json.Serialization;
     
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Home/Index - Copy (2).cshtml")]
     public class _Page_Views_Home_index___copy__2__cshtml : System.Web.Mvc.WebViewPage<IEnumerable<LorroNix.Models.CLASS>>
     {
         

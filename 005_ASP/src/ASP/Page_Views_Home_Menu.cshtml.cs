@@ -22,6 +22,7 @@ namespace ASP {
     /// The model is a sequence of CLASSTYPE; null and empty are both treated as having no
     /// categories.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Home/Menu.cshtml")]
     public class _Page_Views_Home_Menu__cshtml : System.Web.Mvc.WebViewPage<IEnumerable<CLASSTYPE>> {
         public _Page_Views_Home_Menu__cshtml() {
         }

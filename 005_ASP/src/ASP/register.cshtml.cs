@@ -18,6 +18,7 @@ namespace ASP
     /// expressions, so renaming a model property changes the posted field name the controller
     /// binds.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Home/register.cshtml")]
     public class _Page_Views_Home_register_cshtml : System.Web.Mvc.WebViewPage<LorroNix.Models.USER_MODEL>
     {
         protected global_asax ApplicationInstance

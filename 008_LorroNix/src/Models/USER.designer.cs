@@ -31,6 +31,8 @@ namespace LorroNix.Models
 		
 		private string _CITY;
 		
+		private System.Nullable<System.DateTime> _DOB;
+		
 		private int _NO;
 
 		private string _GoogleId;
@@ -189,6 +191,24 @@ namespace LorroNix.Models
 					this.SendPropertyChanging();
 					this._CITY = value;
 					this.SendPropertyChanged("CITY");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DOB", DbType="Date")]
+		public System.Nullable<System.DateTime> DOB
+		{
+			get
+			{
+				return this._DOB;
+			}
+			set
+			{
+				if ((this._DOB != value))
+				{
+					this.SendPropertyChanging();
+					this._DOB = value;
+					this.SendPropertyChanged("DOB");
 				}
 			}
 		}
