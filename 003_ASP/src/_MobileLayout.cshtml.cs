@@ -639,11 +639,19 @@ WriteLiteral(" class=\"user-info-close-footer\"");
 
 WriteLiteral(" onclick=\"logoff()\"");
 
-WriteLiteral(">Đăng xuất</span>\r\n        </div>\r\n    </div>\r\n\r\n    <script>\r\n        // Khởi tạo" +
+WriteLiteral(">Đăng xuất</span>\r\n");
+
+// LogOff takes only a post carrying the anti-forgery token, so the button submits this form.
+using (Html.BeginForm("LogOff", "Account", FormMethod.Post, new { id = "logoffForm" }))
+{
+    Write(Html.AntiForgeryToken());
+}
+
+WriteLiteral("        </div>\r\n    </div>\r\n\r\n    <script>\r\n        // Khởi tạo" +
 " Icons\r\n        lucide.createIcons();\r\n\r\n        function showUserInfoPopup() {\r\n         " +
 "   $(\'#userInfoPopup\').css(\'display\', \'flex\');\r\n        }\r\n\r\n        function closeUserInfoP" +
 "opup() {\r\n            $(\'#userInfoPopup\').css(\'display\', \'none\');\r\n        }\r\n\r\n        funct" +
-"ion logoff() {\r\n            window.location.href = \'../Account/LogOff\';\r\n        }\r\n\r\n      " +
+"ion logoff() {\r\n            document.getElementById(\'logoffForm\').submit();\r\n        }\r\n\r\n      " +
 "  // Tạo QR Code\r\n        var userId = \'");
 
             

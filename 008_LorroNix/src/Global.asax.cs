@@ -22,4 +22,18 @@ public class global_asax : HttpApplication
         RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}",
             new { controller = "Home", action = "Index", id = UrlParameter.Optional });
     }
+
+    // Mono's System.Web does not show a cookie set on the response in Request.Cookies, as ASP.NET
+    // does, so each anti-forgery token of a page would get a cookie of its own and only the last
+    // form could be posted. A browser without the anti-forgery cookie gets it before the page renders.
+    protected void Application_PostAuthenticateRequest()
+    {
+        if (Request.Cookies[AntiForgeryConfig.CookieName] == null)
+        {
+            AntiForgery.GetTokens(null, out string cookieToken, out string formToken);
+            var cookie = new HttpCookie(AntiForgeryConfig.CookieName, cookieToken) { HttpOnly = true };
+            Request.Cookies.Set(cookie);
+            Response.Cookies.Set(cookie);
+        }
+    }
 }

@@ -131,12 +131,12 @@ WriteLiteral("\r\n");
             #line hidden
 WriteLiteral("                <a");
 
-// The tile links to the Index action of the Class controller with classTypeId as a route value, so
-// that action must accept a parameter with that name or the filter is lost.
+// The tile links to the Index action of the Class controller with the type as its id
+// (/Class/Index/{id}).
 WriteAttribute("href", Tuple.Create(" href=\"", 1928), Tuple.Create("\"", 2000)
             
             #line 60 "..\..\Views\Home\Menu.cshtml"
-, Tuple.Create(Tuple.Create("", 1935), Tuple.Create<System.Object, System.Int32>(Url.Action("Index", "Class", new { classTypeId = type.ClassTypeId })
+, Tuple.Create(Tuple.Create("", 1935), Tuple.Create<System.Object, System.Int32>(Url.Action("Index", "Class", new { id = type.ClassTypeId })
 , 1935), false)
 );
 

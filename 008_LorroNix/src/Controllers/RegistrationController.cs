@@ -45,7 +45,7 @@ namespace LorroNix.Controllers
             {
                 TempData["ToastMessage"] = "Đã quá thời gian đăng ký hoặc lớp học đã kết thúc.";
                 TempData["ToastType"] = "error";
-                return RedirectToAction("Index", "Class", new { type = filterTypeId });
+                return RedirectToAction("Index", "Class", new { id = filterTypeId });
             }
 
             // 4. Kiểm tra chống đăng ký 2 lần một lớp
@@ -53,7 +53,7 @@ namespace LorroNix.Controllers
             {
                 TempData["ToastMessage"] = "Bạn đã đăng ký lớp học này rồi.";
                 TempData["ToastType"] = "info";
-                return RedirectToAction("Index", "Class", new { type = filterTypeId });
+                return RedirectToAction("Index", "Class", new { id = filterTypeId });
             }
 
             // 5. Kiểm tra xem lớp học còn chỗ trống không
@@ -62,7 +62,7 @@ namespace LorroNix.Controllers
             {
                 TempData["ToastMessage"] = "Lớp học đã hết chỗ.";
                 TempData["ToastType"] = "error";
-                return RedirectToAction("Index", "Class", new { type = filterTypeId });
+                return RedirectToAction("Index", "Class", new { id = filterTypeId });
             }
 
             // 6. QUY TẮC NGHIỆP VỤ: Chống trùng lặp lịch (Schedule Conflict Check)
@@ -84,7 +84,7 @@ namespace LorroNix.Controllers
             {
                 TempData["ToastMessage"] = $"Lịch bị trùng với lớp '{conflictingClass.ClassName}' ({conflictingClass.StartTime:HH:mm} - {conflictingClass.EndTime:HH:mm}). Đăng ký thất bại.";
                 TempData["ToastType"] = "error";
-                return RedirectToAction("Index", "Class", new { type = filterTypeId });
+                return RedirectToAction("Index", "Class", new { id = filterTypeId });
             }
 
             // 7. Mọi thủ tục hợp lệ -> Tiến hành đăng ký
@@ -108,7 +108,7 @@ namespace LorroNix.Controllers
             {
                 TempData["ToastMessage"] = "Đã có lỗi xảy ra trong quá trình đăng ký. Vui lòng thử lại.";
                 TempData["ToastType"] = "error";
-                return RedirectToAction("Index", "Class", new { type = filterTypeId });
+                return RedirectToAction("Index", "Class", new { id = filterTypeId });
             }
         }
 

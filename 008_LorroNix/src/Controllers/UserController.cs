@@ -4,6 +4,7 @@ using System.Web.Mvc;
 using System.Net.Mail;
 using System.Net;
 using LorroNix.Models;
+using Microsoft.AspNet.Identity;
 
 namespace LorroNix.Controllers
 {
@@ -32,7 +33,7 @@ namespace LorroNix.Controllers
             return View(new USER_MODEL());
         }
 
-        private string GenerateSecureId()
+        internal static string GenerateSecureId()
         {
             return Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
         }
@@ -113,6 +114,47 @@ namespace LorroNix.Controllers
             {
                 return View(model);
             }
+        }
+
+        // Bổ sung họ tên, số điện thoại sau khi đăng nhập (link cá nhân hoặc Google)
+        [Authorize]
+        public ActionResult UpdateProfile(string returnUrl)
+        {
+            string userId = User.Identity.GetUserId()?.Trim();
+            var user = ODdata.USERs.FirstOrDefault(u => u.ID.Trim() == userId);
+            if (user == null) return RedirectToAction("Login", "Account");
+
+            ViewBag.ReturnUrl = returnUrl;
+            return View(user);
+        }
+
+        [HttpPost]
+        [Authorize]
+        [ValidateAntiForgeryToken]
+        public ActionResult UpdateProfile(string FULLNAME, string PHONE, string returnUrl)
+        {
+            string userId = User.Identity.GetUserId()?.Trim();
+            var user = ODdata.USERs.FirstOrDefault(u => u.ID.Trim() == userId);
+            if (user == null) return RedirectToAction("Login", "Account");
+
+            if (string.IsNullOrWhiteSpace(FULLNAME) || string.IsNullOrWhiteSpace(PHONE))
+            {
+                ModelState.AddModelError("", "Vui lòng nhập đầy đủ họ tên và số điện thoại.");
+                ViewBag.ReturnUrl = returnUrl;
+                return View(user);
+            }
+
+            user.FULLNAME = FULLNAME.Trim();
+            user.PHONE = PHONE.Trim();
+            ODdata.SubmitChanges();
+            Session["UserFullName"] = user.FULLNAME;
+
+            // Chỉ quay lại đường dẫn nội bộ
+            if (!string.IsNullOrEmpty(returnUrl) && Url.IsLocalUrl(returnUrl))
+            {
+                return Redirect(returnUrl);
+            }
+            return RedirectToAction("Menu", "Home");
         }
 
         //XÓA
