@@ -37,11 +37,12 @@ namespace LorroNix.Tests
         public HttpResponseMessage Submit(string pagePath, string action, params string[] nameValuePairs) =>
             Post(action, new[] { "__RequestVerificationToken", Token(Text(pagePath)) }.Concat(nameValuePairs).ToArray());
 
+        // The page as the browser shows it: Mono encodes every non-ASCII letter as an HTML entity.
         public string Text(string path)
         {
             var response = Get(path);
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            return response.Content.ReadAsStringAsync().Result;
+            return WebUtility.HtmlDecode(response.Content.ReadAsStringAsync().Result);
         }
 
         public static string Token(string html) =>
