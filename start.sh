@@ -27,12 +27,15 @@ if [ ! -f "$site/App_Data/OpenDay.sdf" ]; then
   cat "$web/App_Data/schema.sql" "$web/App_Data/seed.sql" | sqlite3 "$site/App_Data/OpenDay.sdf"
 fi
 
-# The mail server's certificate, for the host name the site dials, trusted by Mono.
-if [ ! -f "$RUN_DIR/smtp-cert.pem" ]; then
+# The mail server's certificate, for the host name the site dials, made once for this user and
+# trusted by Mono (cert-sync --user keeps only the certificates it is given, so every run shares it).
+certs=${XDG_CONFIG_HOME:-$HOME/.config}/lorronix-smtp
+if [ ! -f "$certs/cert.pem" ]; then
+  mkdir -p "$certs"
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
-    -keyout "$RUN_DIR/smtp-key.pem" -out "$RUN_DIR/smtp-cert.pem" 2>/dev/null
-  cert-sync --quiet --user "$RUN_DIR/smtp-cert.pem"
+    -keyout "$certs/key.pem" -out "$certs/cert.pem" 2>/dev/null
 fi
+cert-sync --quiet --user "$certs/cert.pem"
 
 cat > "$RUN_DIR/nginx.conf" <<CONF
 daemon off;
@@ -58,8 +61,10 @@ CONF
 pids=()
 trap 'kill "${pids[@]}" 2>/dev/null; wait' EXIT
 trap 'exit 0' INT TERM
-/usr/bin/python3 "$here/stubs/smtp-server.py" "$SMTP_PORT" "$RUN_DIR/smtp-cert.pem" "$RUN_DIR/smtp-key.pem" "$RUN_DIR/mail" & pids+=($!)
+/usr/bin/python3 "$here/stubs/smtp-server.py" "$SMTP_PORT" "$certs/cert.pem" "$certs/key.pem" "$RUN_DIR/mail" & pids+=($!)
+echo $! > "$RUN_DIR/smtp.pid"
 fastcgi-mono-server4 /applications=/:"$site/" /socket=tcp:127.0.0.1:"$FCGI_PORT" & pids+=($!)
 nginx -c "$RUN_DIR/nginx.conf" -p "$RUN_DIR" & pids+=($!)
 echo "LorroNix Open Day: http://127.0.0.1:$PORT/"
-wait -n
+# Runs until the site's server or nginx stops (the mail server may be stopped and started on its own).
+wait -n "${pids[1]}" "${pids[2]}"

@@ -243,11 +243,9 @@ WriteLiteral(">Ngày sinh</label>\r\n");
 WriteLiteral("                            ");
 
 #line 105 "Views\User\Create.cshtml"
-                       // The format string yields values like 05-09-2008, but an input of type
-                       // date only accepts a yyyy-MM-dd value, so an existing DOB may not show in
-                       // the browser's date picker; the posted value comes back in yyyy-MM-dd
-                       // form.
-                       Write(Html.TextBoxFor(m => m.DOB, "{0:dd-MM-yyyy}", new { @class = "w-full px-4 py-2 border rounded-lg focus:border-[#004494] outline-none bg-white", @type = "date" }));
+                       // An input of type date takes a yyyy-MM-dd value, so a DOB shown again
+                       // after a failed post keeps its value, for example 2008-09-05.
+                       Write(Html.TextBoxFor(m => m.DOB, "{0:yyyy-MM-dd}", new { @class = "w-full px-4 py-2 border rounded-lg focus:border-[#004494] outline-none bg-white", @type = "date" }));
 
 #line default
 #line hidden

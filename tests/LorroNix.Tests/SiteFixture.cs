@@ -20,7 +20,9 @@ namespace LorroNix.Tests
     public sealed class SiteFixture : IDisposable
     {
         public readonly string Root, RunDir, BaseUrl;
+        private readonly int smtpPort;
         private readonly Process site;
+        private Process mailServer;
 
         public SiteFixture()
         {
@@ -38,7 +40,8 @@ namespace LorroNix.Tests
             };
             start.EnvironmentVariables["PORT"] = port.ToString();
             start.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
-            start.EnvironmentVariables["SMTP_PORT"] = FreePort().ToString();
+            smtpPort = FreePort();
+            start.EnvironmentVariables["SMTP_PORT"] = smtpPort.ToString();
             start.EnvironmentVariables["RUN_DIR"] = RunDir;
             start.EnvironmentVariables["NO_BUILD"] = "1"; // the test build has just built the site
             site = Process.Start(start);
@@ -66,8 +69,53 @@ namespace LorroNix.Tests
 
         public ODdataDataContext Data() => new ODdataDataContext("Data Source=" + Database);
 
+        // Stops the mail server that start.sh runs beside the site, and starts it again, as start.sh
+        // does, when the returned object is disposed.
+        public IDisposable MailServerStopped()
+        {
+            Process.Start("kill", "-TERM " + (mailServer?.Id.ToString() ?? File.ReadAllText(Path.Combine(RunDir, "smtp.pid")).Trim())).WaitForExit();
+            WaitForMailServer(listening: false);
+            return new Restart(this);
+        }
+
+        private sealed class Restart : IDisposable
+        {
+            private readonly SiteFixture site;
+
+            public Restart(SiteFixture site)
+            {
+                this.site = site;
+            }
+
+            public void Dispose()
+            {
+                var certs = Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") ?? Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".config"), "lorronix-smtp");
+                site.mailServer = Process.Start("/usr/bin/python3", string.Join(" ", Path.Combine(site.Root, "stubs", "smtp-server.py"),
+                    site.smtpPort, Path.Combine(certs, "cert.pem"), Path.Combine(certs, "key.pem"), site.MailDir));
+                site.WaitForMailServer(listening: true);
+            }
+        }
+
+        private void WaitForMailServer(bool listening)
+        {
+            for (var deadline = DateTime.Now.AddSeconds(30); DateTime.Now < deadline; Thread.Sleep(200))
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", smtpPort)) { }
+                    if (listening) return;
+                }
+                catch (SocketException)
+                {
+                    if (!listening) return;
+                }
+            }
+            throw new TimeoutException("The mail server did not " + (listening ? "start" : "stop"));
+        }
+
         public void Dispose()
         {
+            if (mailServer != null) Process.Start("kill", "-TERM " + mailServer.Id).WaitForExit();
             Process.Start("kill", "-TERM " + site.Id).WaitForExit();
             site.WaitForExit(30000);
         }

@@ -105,7 +105,7 @@ namespace LorroNix.Controllers
                     user.PHONE = model.PHONE;
                     user.SCHOOL = model.SCHOOL;
                     user.CLASS = model.CLASS;
-                    user.CITY = model.CITY;
+                    user.STUDENT = model.STUDENT;
                     ODdata.SubmitChanges();
                 }
                 return RedirectToAction("Index");
@@ -277,7 +277,7 @@ namespace LorroNix.Controllers
                 </html>";
 
                 // Khởi tạo Client
-                SmtpClient client = new SmtpClient("smtp.office365.com", 587);
+                SmtpClient client = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["MailHost"], int.Parse(System.Configuration.ConfigurationManager.AppSettings["MailPort"]));
                 client.EnableSsl = true;
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
                 client.UseDefaultCredentials = false;
