@@ -20,6 +20,7 @@ namespace LorroNix.Tests
     public sealed class SiteFixture : IDisposable
     {
         public readonly string Root, RunDir, BaseUrl;
+        public readonly USER Staff;  // the first attendee: NO 1, so past the staff gate
         private readonly int smtpPort;
         private readonly Process site;
         private Process mailServer;
@@ -61,6 +62,7 @@ namespace LorroNix.Tests
                 }
                 catch (WebException) { }
             }
+            Staff = this.AddUser(name: "Cán Bộ");
         }
 
         public string Database => Path.Combine(RunDir, "site", "App_Data", "OpenDay.sdf");

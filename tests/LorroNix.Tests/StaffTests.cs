@@ -19,7 +19,7 @@ namespace LorroNix.Tests
             this.site = site;
         }
 
-        private Browser Staff() => site.SignedIn(site.AddUser(name: "Cán Bộ"));
+        private Browser Staff() => site.SignedIn(site.Staff);
 
         [Fact]
         public void AttendeeList_ShowsTheNewestUnsentFirst()

@@ -191,8 +191,8 @@ WriteLiteral(">Thao tác</th>\r\n                        </tr>\r\n              
 {
     // Passing the request scheme makes Url.Action return an absolute URL. The copy button and the
     // Scan link need that, because a relative path would be useless once pasted elsewhere. The
-    // classId becomes a query or route value for the Scanner action.
-    var checkinUrl = Url.Action("Scanner", "Regist", new { classId = item.ClassId }, Request.Url.Scheme);
+    // class id is the Scanner action's route id (/Regist/Scanner/{id}).
+    var checkinUrl = Url.Action("Scanner", "Regist", new { id = item.ClassId }, Request.Url.Scheme);
 
     // Logic màu sắc progress bar
     progress = item.RegistCount > 0 ? ((double)item.CheckinCount / item.RegistCount) * 100 : 0;

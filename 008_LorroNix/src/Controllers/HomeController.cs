@@ -116,6 +116,12 @@ namespace LorroNix.Controllers
             return View();
         }
 
+        // Trang báo cho người không phải cán bộ (AuthorizeAdmin chuyển về đây)
+        public ActionResult RequestPage()
+        {
+            return View();
+        }
+
         private static List<SelectListItem> CityList()
         {
             return Provinces.Select(x => new SelectListItem { Text = x, Value = x }).ToList();

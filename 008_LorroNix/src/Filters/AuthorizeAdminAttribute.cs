@@ -15,7 +15,7 @@ namespace LorroNix.Filters
         public override void OnActionExecuting(ActionExecutingContext filterContext)
         {
             var session = filterContext.HttpContext.Session;
-            string user = session["user"]?.ToString();
+            string user = session["UserId"]?.ToString();
 
             if (string.IsNullOrEmpty(user))
             {
