@@ -37,13 +37,16 @@ namespace LorroNix.Tests
         public HttpResponseMessage Submit(string pagePath, string action, params string[] nameValuePairs) =>
             Post(action, new[] { "__RequestVerificationToken", Token(Text(pagePath)) }.Concat(nameValuePairs).ToArray());
 
-        // The page as the browser shows it: Mono encodes every non-ASCII letter as an HTML entity.
         public string Text(string path)
         {
             var response = Get(path);
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            return WebUtility.HtmlDecode(response.Content.ReadAsStringAsync().Result);
+            return Html(response);
         }
+
+        // The page as the browser shows it: Mono encodes every non-ASCII letter as an HTML entity.
+        public static string Html(HttpResponseMessage response) =>
+            WebUtility.HtmlDecode(response.Content.ReadAsStringAsync().Result);
 
         public static string Token(string html) =>
             Regex.Match(html, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;

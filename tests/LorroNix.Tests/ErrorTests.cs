@@ -23,7 +23,7 @@ namespace LorroNix.Tests
 
             Assert.StartsWith("/Error/NotFound", errorPage);
             Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
-            Assert.Contains("Không tìm thấy trang", WebUtility.HtmlDecode(response.Content.ReadAsStringAsync().Result));
+            Assert.Contains("Không tìm thấy trang", Browser.Html(response));
         }
 
         [Fact]
@@ -36,7 +36,7 @@ namespace LorroNix.Tests
 
             Assert.StartsWith("/Error/InternalError", errorPage);
             Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
-            Assert.Contains("Lỗi hệ thống", WebUtility.HtmlDecode(response.Content.ReadAsStringAsync().Result));
+            Assert.Contains("Lỗi hệ thống", Browser.Html(response));
         }
     }
 }

@@ -69,7 +69,7 @@ namespace LorroNix.Tests
                 "CITY", "Thành phố Huế", "STUDENT", "Học sinh", "SCHOOL", "THPT Huế");
 
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            var html = WebUtility.HtmlDecode(response.Content.ReadAsStringAsync().Result);
+            var html = Browser.Html(response);
             Assert.Contains("Vui lòng nhập email.", html);
             Assert.Contains("value=\"2008-09-05\"", html);
             using (var data = site.Data())

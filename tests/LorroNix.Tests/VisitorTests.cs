@@ -103,7 +103,7 @@ namespace LorroNix.Tests
                 "CITY", "Tỉnh Nghệ An", "SCHOOL", "THPT Vinh");
 
             Assert.Equal(System.Net.HttpStatusCode.OK, response.StatusCode);
-            var html = System.Net.WebUtility.HtmlDecode(response.Content.ReadAsStringAsync().Result);
+            var html = Browser.Html(response);
             Assert.Contains("Vui lòng nhập họ tên.", html);
             Assert.Contains("<option selected=\"selected\" value=\"Tỉnh Nghệ An\">", html);
             using (var data = site.Data())
