@@ -25,6 +25,7 @@ namespace LorroNix.Tests
 
             Assert.Equal("/", Browser.Location(browser.Get("/Account/SignIn/" + user.ID)));
             Assert.Contains("Xin chào, Trần Link", browser.Text("/Registration/History"));
+            Assert.Equal("/Home/Menu", Browser.Location(browser.Get("/Account/Login")));
         }
 
         [Fact]
