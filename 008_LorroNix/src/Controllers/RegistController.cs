@@ -106,9 +106,10 @@ namespace LorroNix.Controllers
         public ActionResult pivot_class_checkin()
         {
             var columns = ODdata.CLASSes.OrderBy(c => c.StartTime).ToList();
-            var registrations = ODdata.REGISTs.Select(r => new { UserId = r.USER_ID.Trim(), r.CLASS_ID }).ToList();
-            var checkins = ODdata.CHECKINs.ToList();
-            var attendeeIds = new HashSet<string>(registrations.Select(r => r.UserId).Concat(checkins.Select(c => c.USER_ID.Trim())));
+            var registered = new HashSet<Tuple<string, int>>(ODdata.REGISTs.Select(r => new { r.USER_ID, r.CLASS_ID }).ToList()
+                                                                .Select(r => Tuple.Create(r.USER_ID.Trim(), r.CLASS_ID)));
+            var checkinTimes = ODdata.CHECKINs.ToList().ToDictionary(c => Tuple.Create(c.USER_ID.Trim(), c.CLASS_ID), c => c.CHECKIN_TIME);
+            var attendeeIds = new HashSet<string>(registered.Concat(checkinTimes.Keys).Select(key => key.Item1));
 
             var rows = ODdata.USERs.OrderBy(u => u.NO).ToList()
                 .Where(u => attendeeIds.Contains(u.ID.Trim()))
@@ -117,12 +118,13 @@ namespace LorroNix.Controllers
                     UserInfo = u,
                     ActivityStatuses = columns.ToDictionary(c => c.ClassId, c =>
                     {
-                        var checkin = checkins.FirstOrDefault(x => x.USER_ID.Trim() == u.ID.Trim() && x.CLASS_ID == c.ClassId);
+                        var key = Tuple.Create(u.ID.Trim(), c.ClassId);
+                        bool checkedIn = checkinTimes.TryGetValue(key, out DateTime checkinTime);
                         return new ActivityStatus
                         {
-                            IsRegistered = registrations.Any(r => r.UserId == u.ID.Trim() && r.CLASS_ID == c.ClassId),
-                            IsCheckedIn = checkin != null,
-                            CheckinTime = checkin?.CHECKIN_TIME
+                            IsRegistered = registered.Contains(key),
+                            IsCheckedIn = checkedIn,
+                            CheckinTime = checkedIn ? checkinTime : (DateTime?)null
                         };
                     })
                 })
