@@ -84,26 +84,8 @@ namespace LorroNix.Controllers
                 return View(model);
             }
 
-            string newId;
-            do
-            {
-                newId = UserController.GenerateSecureId();
-            } while (ODdata.USERs.Any(u => u.ID == newId));
-
-            var user = new USER
-            {
-                ID = newId,
-                FULLNAME = model.FULLNAME,
-                EMAIL = model.EMAIL,
-                PHONE = model.PHONE,
-                STUDENT = model.STUDENT,
-                SCHOOL = model.SCHOOL,
-                CLASS = model.CLASS,
-                CITY = model.CITY,
-                DOB = model.DOB,
-                IsEmailSent = false
-            };
-            ODdata.USERs.InsertOnSubmit(user);
+            var user = UserController.InsertUser(ODdata, model);
+            user.DOB = model.DOB;
             ODdata.SubmitChanges();
 
             // Đăng nhập ngay bằng link cá nhân của người vừa đăng ký

@@ -33,9 +33,32 @@ namespace LorroNix.Controllers
             return View(new USER_MODEL());
         }
 
-        internal static string GenerateSecureId()
+        private static string GenerateSecureId()
         {
             return Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+        }
+
+        // Thêm người dùng từ form với ID mới (form đăng ký ở Home dùng chung)
+        internal static USER InsertUser(ODdataDataContext ODdata, USER_MODEL model)
+        {
+            string newId;
+            do
+            {
+                newId = GenerateSecureId();  // Gọi hàm tạo ID mới
+            } while (ODdata.USERs.Any(u => u.ID == newId));
+
+            USER user = new USER();
+            user.ID = newId;
+            user.FULLNAME = model.FULLNAME;
+            user.EMAIL = model.EMAIL;
+            user.PHONE = model.PHONE;
+            user.STUDENT = model.STUDENT;
+            user.SCHOOL = model.SCHOOL;
+            user.CLASS = model.CLASS;
+            user.CITY = model.CITY;
+            user.IsEmailSent = false;
+            ODdata.USERs.InsertOnSubmit(user);
+            return user;
         }
 
         //Gui anh xa dac biet tu form
@@ -49,23 +72,7 @@ namespace LorroNix.Controllers
 
             try
             {
-                string newId;
-                do
-                {
-                    newId = GenerateSecureId();  // Gọi hàm tạo ID mới
-                } while (ODdata.USERs.Any(u => u.ID == newId));
-                
-                USER user = new USER();
-                user.ID = newId;
-                user.FULLNAME = model.FULLNAME;
-                user.EMAIL = model.EMAIL;
-                user.PHONE = model.PHONE;
-                user.STUDENT = model.STUDENT;
-                user.SCHOOL = model.SCHOOL;
-                user.CLASS = model.CLASS;
-                user.CITY = model.CITY;
-                user.IsEmailSent = false;
-                ODdata.USERs.InsertOnSubmit(user);
+                USER user = InsertUser(ODdata, model);
                 ODdata.SubmitChanges();
                 Session["UserID"] = user.ID;
                 Session["UserFullName"] = user.FULLNAME;
