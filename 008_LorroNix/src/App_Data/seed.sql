@@ -1,4 +1,5 @@
--- The activity types the pages name, and one day of sessions of each type on the day the database is made.
+-- The activity types the pages name, and one day of sessions of each type on the day after the database is made,
+-- so that they all lie ahead whatever the hour it is made.
 INSERT INTO [CLASSTYPE] ([ClassTypeId], [TypeName], [IconName]) VALUES
     (1, 'Hội thảo', 'presentation'),
     (2, 'Học trải nghiệm', 'flask-conical'),
@@ -7,7 +8,7 @@ INSERT INTO [CLASSTYPE] ([ClassTypeId], [TypeName], [IconName]) VALUES
     (5, 'Workshop thực hành', 'hammer');
 
 INSERT INTO [CLASS] ([ClassTypeId], [ClassName], [StartTime], [EndTime], [Capacity], [LecturerName], [RoomNumber], [Description], [IsActive], [TargetAudience])
-SELECT t, n, date('now', 'localtime') || ' ' || s, date('now', 'localtime') || ' ' || e, c, l, r, d, 1, a FROM (
+SELECT t, n, date('now', 'localtime', '+1 day') || ' ' || s, date('now', 'localtime', '+1 day') || ' ' || e, c, l, r, d, 1, a FROM (
     SELECT 1 AS t, 'Giới thiệu Đại học Torvilix' AS n, '08:30:00' AS s, '09:45:00' AS e, 999 AS c, 'Ban Tuyển sinh' AS l, 'Hội trường A' AS r, 'Chương trình đào tạo, học bổng và đời sống sinh viên.' AS d, 'all' AS a
     UNION ALL SELECT 1, 'Tư vấn tuyển sinh', '13:15:00', '14:15:00', 999, 'Ban Tuyển sinh', 'Hội trường A', 'Hỏi đáp về hồ sơ và phương thức xét tuyển.', 'all'
     UNION ALL SELECT 2, 'Trải nghiệm lớp học Kinh doanh', '09:45:00', '11:30:00', 30, 'TS. Nguyễn Minh', 'P.201', 'Một buổi học thật của ngành Kinh doanh.', 'Học sinh'
