@@ -183,12 +183,7 @@ WriteLiteral("    <script>\r\n        // Hàm hiển thị popup user\r\n       
 "d!\");\r\n            }\r\n        }\r\n\r\n        // Hàm tạo QR Code\r\n        function generateUserQr" +
 "Code() {\r\n            var userIdForQr = \'");
 
-                              // The QR text is built from the email claim, not from userId, even
-                              // though the script names the variable userIdForQr. If the email
-                              // claim is absent, FindFirstValue returns null, the script gets an
-                              // empty string, and the "no QR information" message shows instead of
-                              // a code.
-                              Write(email);
+                              Write(userId);
 
 WriteLiteral("\'; // Lấy userId từ C#\r\n            var qrCodeContainer = document.getElementById(\"userQrCode\");\r\n" +
 "\r\n            if (userIdForQr && qrCodeContainer) {\r\n                // Chỉ tạo nếu chưa" +

@@ -40,6 +40,16 @@ namespace LorroNix.Tests
         }
 
         [Fact]
+        public void Header_GreetsTheSignedInAttendee_ShowsTheirAudience_AndQrCodesTheirId()
+        {
+            var html = Staff().Text("/User/Index");
+
+            Assert.Contains("Xin chào, " + site.Staff.FULLNAME + " |", html);
+            Assert.Contains("<p>Đối tượng: " + site.Staff.STUDENT + "</p>", html);
+            Assert.Contains("var userIdForQr = '" + site.Staff.ID + "';", html);
+        }
+
+        [Fact]
         public void AttendeeList_WithoutASession_SendsToSignIn()
         {
             Assert.Equal("/Account/SignIn", Browser.Location(new Browser(site).Get("/User/Index")));

@@ -92,7 +92,8 @@ namespace LorroNix.Controllers
                 {
                     new Claim(ClaimTypes.NameIdentifier, user.ID.Trim()),
                     new Claim(ClaimTypes.Email, user.EMAIL?.Trim() ?? ""),
-                    new Claim("FullName", user.FULLNAME?.Trim() ?? "")
+                    new Claim(ClaimTypes.Name, user.FULLNAME?.Trim() ?? ""),
+                    new Claim(ClaimTypes.Role, user.STUDENT?.Trim() ?? "")
                 };
 
                 var identity = new ClaimsIdentity(claims, "ApplicationCookie");
@@ -260,11 +261,12 @@ namespace LorroNix.Controllers
             // Clone claims từ external identity và thêm claims từ DB
             var claims = loginInfo.ExternalIdentity.Claims.ToList();
             
-            // Xóa nameidentifier của Google và thay bằng ID của hệ thống
-            claims.RemoveAll(c => c.Type == ClaimTypes.NameIdentifier);
+            // Xóa nameidentifier và tên của Google, thay bằng ID và tên của hệ thống
+            claims.RemoveAll(c => c.Type == ClaimTypes.NameIdentifier || c.Type == ClaimTypes.Name);
             claims.Add(new System.Security.Claims.Claim(ClaimTypes.NameIdentifier, user.ID.Trim()));
             claims.Add(new System.Security.Claims.Claim(ClaimTypes.Email, user.EMAIL?.Trim() ?? ""));
-            claims.Add(new System.Security.Claims.Claim("FullName", user.FULLNAME?.Trim() ?? ""));
+            claims.Add(new System.Security.Claims.Claim(ClaimTypes.Name, user.FULLNAME?.Trim() ?? ""));
+            claims.Add(new System.Security.Claims.Claim(ClaimTypes.Role, user.STUDENT?.Trim() ?? ""));
             
             var identity = new System.Security.Claims.ClaimsIdentity(claims, "ApplicationCookie");
             AuthenticationManager.SignIn(new AuthenticationProperties { IsPersistent = false }, identity);
