@@ -19,7 +19,7 @@ RUN_DIR=$(cd "$RUN_DIR" && pwd)
 site=$RUN_DIR/site
 
 [ "${NO_BUILD:-}" = 1 ] || dotnet build "$web/LorroNix.csproj" -nologo -v q
-cp -r "$web/bin" "$web/Views" "$web/Global.asax" "$site/"
+cp -r "$web/bin" "$web/Views" "$web/Content" "$web/Global.asax" "$site/"
 # The site's mail settings point at the local mail server.
 sed -e "s|key=\"MailHost\" value=\"[^\"]*\"|key=\"MailHost\" value=\"localhost\"|" \
     -e "s|key=\"MailPort\" value=\"[^\"]*\"|key=\"MailPort\" value=\"$SMTP_PORT\"|" "$web/Web.config" > "$site/Web.config"
