@@ -50,7 +50,6 @@ WriteLiteral("\r\n");
             // This literal URI is the same claim type as ClaimTypes.Role. Only the first role
             // claim is read, so a visitor with several roles sees one.
             string role = claimsIdentity.FindFirstValue("http://schemas.microsoft.com/ws/2008/06/identity/claims/role");
-            string email = claimsIdentity.FindFirstValue(ClaimTypes.Email);
 
 WriteLiteral("    <div");
 
