@@ -99,6 +99,8 @@ namespace LorroNix.Tests
             }
             var staff = Staff();
             var page = "/User/Edit/" + user.ID;
+            Assert.Equal("/Home/RequestPage", Browser.Location(new Browser(site).Get(page)));
+            Assert.Equal("/Home/RequestPage", Browser.Location(new Browser(site).Post(page, "ID", user.ID, "FULLNAME", "Người Lạ")));
             Assert.Contains("value=\"" + user.ID + "\"", staff.Text(page));
 
             var response = staff.Submit(page, page, "ID", user.ID, "FULLNAME", "Đã Sửa", "EMAIL", user.EMAIL,
@@ -126,6 +128,7 @@ namespace LorroNix.Tests
                 data.SubmitChanges();
             }
             var staff = Staff();
+            Assert.Equal("/Home/RequestPage", Browser.Location(new Browser(site).Post("/User/Delete", "id", user.ID)));
 
             var answer = Json(staff.Post("/User/Delete", "id", user.ID));
 
@@ -152,6 +155,8 @@ namespace LorroNix.Tests
             var unsent = Json(staff.Post(Regex.Match(script, @"\$\.post\('([^']+)', function \(res\)").Groups[1].Value));
             Assert.Contains(unsent["data"], u => (string)u["ID"] == user.ID);
             var sendUrl = Regex.Match(script, @"\$\.post\('([^']+)', \{ id: user\.ID").Groups[1].Value;
+            Assert.Equal("/Home/RequestPage", Browser.Location(new Browser(site).Post("/User/GetBatchUsersToSend")));
+            Assert.Equal("/Home/RequestPage", Browser.Location(new Browser(site).Post(sendUrl, "id", user.ID, "indexCounter", "0")));
             var answer = Json(staff.Post(sendUrl, "id", user.ID, "indexCounter", "0"));
 
             Assert.True((bool)answer["success"], (string)answer["message"]);

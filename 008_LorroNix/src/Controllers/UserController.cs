@@ -3,6 +3,7 @@ using System.Linq;
 using System.Web.Mvc;
 using System.Net.Mail;
 using System.Net;
+using LorroNix.Filters;
 using LorroNix.Models;
 using Microsoft.AspNet.Identity;
 
@@ -87,6 +88,7 @@ namespace LorroNix.Controllers
             }
         }
 
+        [AuthorizeAdmin]
         public ActionResult Edit(string id)
         {
             if (string.IsNullOrEmpty(id))
@@ -100,6 +102,7 @@ namespace LorroNix.Controllers
         }
 
         [HttpPost]
+        [AuthorizeAdmin]
         public ActionResult Edit(USER model)
         {
             try
@@ -166,6 +169,7 @@ namespace LorroNix.Controllers
 
         //XÓA
         [HttpPost]
+        [AuthorizeAdmin]
         public JsonResult Delete(string id)
         {
             try
@@ -196,6 +200,7 @@ namespace LorroNix.Controllers
         //Gui mail email trong grid
         // 1. API trả về danh sách Users cần gửi
         [HttpPost]
+        [AuthorizeAdmin]
         public JsonResult GetBatchUsersToSend(int batchSize = 200)
         {
             var users = ODdata.USERs
@@ -209,6 +214,7 @@ namespace LorroNix.Controllers
 
         // 2. API gửi mail cho từng người
         [HttpPost]
+        [AuthorizeAdmin]
         public JsonResult SendMailSingle(string id, int indexCounter)
         {
             var user = ODdata.USERs.FirstOrDefault(u => u.ID == id);
