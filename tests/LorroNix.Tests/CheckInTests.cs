@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
+using System.Threading;
 using System.Text.RegularExpressions;
 using LorroNix.Models;
 using Newtonsoft.Json.Linq;
@@ -179,6 +181,23 @@ namespace LorroNix.Tests
             var browser = site.SignedIn(attendee);
             Assert.Equal("/Home/RequestPage", Browser.Location(browser.Get("/Regist/pivot_class_checkin")));
             Assert.Contains("Trang này chỉ dành cho cán bộ", browser.Text("/Home/RequestPage"));
+        }
+
+        [Fact]
+        public void StaffGate_LetsStaffInFromManyBrowsersAtOnce()
+        {
+            // Each browser has its own session, so the site serves their requests side by side.
+            var browsers = Enumerable.Range(0, 20).Select(i => Staff()).ToList();
+            var statuses = new System.Collections.Concurrent.ConcurrentBag<HttpStatusCode>();
+
+            for (int round = 0; round < 5; round++)
+            {
+                var threads = browsers.Select(b => new Thread(() => statuses.Add(b.Get("/Regist/GetRegistList?classId=1").StatusCode))).ToList();
+                threads.ForEach(t => t.Start());
+                threads.ForEach(t => t.Join());
+            }
+
+            Assert.All(statuses, status => Assert.Equal(HttpStatusCode.OK, status));
         }
     }
 }

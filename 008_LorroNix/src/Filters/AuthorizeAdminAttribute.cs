@@ -8,7 +8,8 @@ namespace LorroNix.Filters
 {
     public class AuthorizeAdminAttribute : ActionFilterAttribute
     {
-        private readonly ODdataDataContext ODdata = new ODdataDataContext(
+        // MVC dùng chung một thể hiện của bộ lọc cho mọi yêu cầu, nên mỗi lần kiểm tra tạo DataContext riêng
+        private ODdataDataContext ODdata => new ODdataDataContext(
                  System.Configuration.ConfigurationManager.ConnectionStrings["OpendayConnectionString"].ConnectionString
             );
 
