@@ -206,6 +206,8 @@ WriteLiteral("</span>\r\n        </div>\r\n\r\n");
        // EmailError is neither shown nor edited on this page. It is carried through only so a save
        // keeps whatever value it held.
        Write(Html.HiddenFor(m => m.EmailError));
+       // Lỗi khi lưu (do Edit POST ghi vào ModelState) hiện ở đây.
+       Write(Html.ValidationSummary(true, "Vui lòng kiểm tra lại các thông tin sau:"));
 
             
             #line default

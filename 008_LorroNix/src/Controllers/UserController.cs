@@ -120,8 +120,9 @@ namespace LorroNix.Controllers
                 }
                 return RedirectToAction("Index");
             }
-            catch
+            catch (Exception ex)
             {
+                ModelState.AddModelError("", "Lỗi: " + ex.Message);
                 return View(model);
             }
         }
@@ -290,20 +291,24 @@ namespace LorroNix.Controllers
                 </html>";
 
                 // Khởi tạo Client
-                SmtpClient client = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["MailHost"], int.Parse(System.Configuration.ConfigurationManager.AppSettings["MailPort"]));
-                client.EnableSsl = true;
-                client.DeliveryMethod = SmtpDeliveryMethod.Network;
-                client.UseDefaultCredentials = false;
-                client.Credentials = new NetworkCredential(senderEmail, senderAppPass); // Xài biến chuẩn
+                using (SmtpClient client = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["MailHost"], int.Parse(System.Configuration.ConfigurationManager.AppSettings["MailPort"])))
+                {
+                    client.EnableSsl = true;
+                    client.DeliveryMethod = SmtpDeliveryMethod.Network;
+                    client.UseDefaultCredentials = false;
+                    client.Credentials = new NetworkCredential(senderEmail, senderAppPass); // Xài biến chuẩn
 
-                MailMessage mails = new MailMessage();
-                mails.From = new MailAddress(senderEmail, "Torvilix Open Day"); // Xài biến chuẩn
-                mails.To.Add(new MailAddress(user.EMAIL.Trim()));
-                mails.Subject = subject;
-                mails.Body = body;
-                mails.IsBodyHtml = true;
+                    using (MailMessage mails = new MailMessage())
+                    {
+                        mails.From = new MailAddress(senderEmail, "Torvilix Open Day"); // Xài biến chuẩn
+                        mails.To.Add(new MailAddress(user.EMAIL.Trim()));
+                        mails.Subject = subject;
+                        mails.Body = body;
+                        mails.IsBodyHtml = true;
 
-                client.Send(mails);
+                        client.Send(mails);
+                    }
+                }
 
                 // CẬP NHẬT ĐÃ GỬI THÀNH CÔNG
                 user.IsEmailSent = true;
