@@ -34,9 +34,8 @@ namespace ASP
             var registeredIds = ViewBag.RegisteredClassIds as List<int> ?? new List<int>();
             // These are the visitor's own sessions. Every conflict check compares against them.
             var RegisterdClass = Model.Where(x => registeredIds.Contains(x.ClassId)).ToList();
-            // The grid origin is 08:00 on the server's current date. Row positions compare class
-            // times against it, so classes dated on another day compute offsets far outside the
-            // grid and are not drawn.
+            // The grid origin is 08:00. Row positions compare each class's time of day against it,
+            // so the day's classes are drawn whatever the date they are viewed on.
             var startTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 8, 0, 0);
 
 WriteLiteral("\r\n");
@@ -220,11 +219,11 @@ WriteLiteral("\r\n");
          foreach (var item in Model.Where(x => x.ClassTypeId != 1))
         {
             // Logic tính toán vị trí
-            double offsetMin = (item.StartTime - startTime).TotalMinutes;
-            // Row 1 is the header, so slot i sits at row i + 2. The integer cast truncates, so a
+            double offsetMin = (item.StartTime.TimeOfDay - startTime.TimeOfDay).TotalMinutes;
+            // Row 1 is the header, so slot i sits at row i + 2. Math.Floor rounds down, so a
             // class starting at 08:45 gives 45/30 = 1.5, which lands on row 3 (08:30). A start
             // before 08:00 gives a row below 2 and is dropped by the range check.
-            int gridRow = (int)(offsetMin / 30) + 2;
+            int gridRow = (int)Math.Floor(offsetMin / 30) + 2;
             double durationMin = (item.EndTime - item.StartTime).TotalMinutes;
             // Ceiling makes a partial slot take a whole row. For example, 45 minutes spans 2 rows.
             // A zero-length class gets span 0.
@@ -309,8 +308,8 @@ WriteLiteral("\r\n");
 
         foreach (var group in demoGroups)
         {
-            double offsetMin = (group.Key.StartTime - startTime).TotalMinutes;
-            int gridRow = (int)(offsetMin / 30) + 2;
+            double offsetMin = (group.Key.StartTime.TimeOfDay - startTime.TimeOfDay).TotalMinutes;
+            int gridRow = (int)Math.Floor(offsetMin / 30) + 2;
             int rowSpan = (int)Math.Ceiling((group.Key.EndTime - group.Key.StartTime).TotalMinutes / 30.0);
 
             if (gridRow >= 2 && gridRow <= 20)
@@ -641,7 +640,7 @@ WriteLiteral("\r\n    <script>\r\n    // 1. DỮ LIỆU TOÀN CỤC (Global Scop
                     StartDateISO = x.StartTime.ToString("yyyy-MM-ddTHH:mm:ss"),
                     EndDateISO = x.EndTime.ToString("yyyy-MM-ddTHH:mm:ss"),
                     Registered = registeredIds.Contains(x.ClassId)
-                }))));
+                }), new JsonSerializerSettings { StringEscapeHandling = StringEscapeHandling.EscapeHtml })));
 
 // In updateTimeLine, 570 minutes is 19 slots × 30, so the line shows only between 08:00 and 17:30.
 // For example, at 10:15, diffMinutes is 135, which gives slot 4 (10:00) and 15 minutes in, so the
