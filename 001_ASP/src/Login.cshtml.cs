@@ -67,9 +67,9 @@ namespace ASP {
     // The opening moment is a local-time DateTime with no time zone, so the switch happens at
     // midnight on the server's clock, not the visitor's.
     var targetDate = new DateTime(2026, 1, 11, 0, 0, 0);
-    // This check runs on the server, while the countdown script checks the browser's clock, so the
-    // two can disagree when the clocks or time zones differ; the page then reloads into the same
-    // branch until the server's clock passes the date.
+    // This check runs on the server, and the countdown script counts down the time the server has
+    // left, so the page reloads once the server's clock passes the date, whatever the browser's
+    // clock or time zone.
     var isAfterTarget = DateTime.Now >= targetDate;
 
             
@@ -209,12 +209,14 @@ WriteLiteral(" class=\"w-5 h-5 mr-2\"");
 
 WriteLiteral("></i> Đăng ký tham dự\r\n              </a>\r\n            </div>\r\n");
 
-// The script parses the same date in the browser's local time and must be kept in step with
-// targetDate; when distance turns negative it stops the timer and reloads so the server picks the
+// The script counts down the milliseconds the server has left until targetDate, from when the page
+// arrives; when distance turns negative it stops the timer and reloads so the server picks the
 // signed-in branch. Example: 90061000 ms left gives 1 day, 1 hour, 1 minute and 1 second, shown as
 // 01:01:01:01.
 WriteLiteral("            <script>\r\n                // Target Date: 2026-01-11 00:00:00\r\n     " +
-"           var countDownDate = new Date(\"Jan 11, 2026 00:00:00\").getTime();\r\n\r" +
+"           var countDownDate = new Date().getTime() + ");
+Write((long)(targetDate - DateTime.Now).TotalMilliseconds);
+WriteLiteral(";\r\n\r" +
 "\n                var x = setInterval(function () {\r\n                    var " +
 "now = new Date().getTime();\r\n                    var distance = countDownDat" +
 "e - now;\r\n\r\n                    if (distance < 0) {\r\n                       " +
