@@ -32,6 +32,8 @@ namespace LorroNix.Tests
         public void LogOff_PostedByTheLayoutForm_EndsTheSignIn()
         {
             var browser = site.SignedIn(site.AddUser());
+            // The layout's form posts to the site root's address, also from a page three segments deep.
+            Assert.Contains("<form action=\"/Account/LogOff\" id=\"logoffForm\"", browser.Text("/Class/Index/2"));
 
             var response = browser.Submit("/Registration/History", "/Account/LogOff");
 
