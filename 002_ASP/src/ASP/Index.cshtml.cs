@@ -626,13 +626,13 @@ WriteLiteral("\' : \'");
 // phone, school). The check-in view has only 4 columns, and the extra span is harmless. The data
 // callback reads FULLNAME, EMAIL, PHONE, SCHOOL and CheckinTime, so the JSON must use those exact
 // property names. Every field passes through escapeHtml before it is concatenated into markup. The
-// count in the footer is only updated on success, so after a failed load it still shows the
-// previous popup's total.
+// count in the footer is cleared when the popup opens and set once the list arrives.
 WriteLiteral(@"';
         var title = type === 'regist' ? 'Danh sách Đăng ký: ' : 'Lịch sử Check-in: ';
 
         $('#modalTitle').text(title + className);
         $('#modalBody').html('<tr><td colspan=""5"" class=""text-center py-4""><i class=""fas fa-spinner fa-spin fa-2x text-muted""></i></td></tr>');
+        $('#modalCount').text('');
 
         // Setup Header Table
         var headerHtml = '<th class=""pl-4"">#</th><th>Họ tên</th><th>Email</th>';
