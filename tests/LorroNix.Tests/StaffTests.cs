@@ -58,11 +58,13 @@ namespace LorroNix.Tests
         [Fact]
         public void Create_AddsTheAttendee()
         {
-            var response = Staff().Submit("/User/Create", "/User/Create",
+            var staff = Staff();
+            var response = staff.Submit("/User/Create", "/User/Create",
                 "FULLNAME", "Mới Thêm", "DOB", "2008-09-05", "EMAIL", "moi.them@test.vn", "PHONE", "0911111111",
                 "CITY", "Thành phố Huế", "STUDENT", "Phụ huynh", "SCHOOL", "THPT Huế", "PH_PHONE", "");
 
             Assert.Equal("/User", Browser.Location(response));
+            Assert.Contains("var userId = '" + site.Staff.ID + "';", staff.Text("/Home/Menu"));
             using (var data = site.Data())
             {
                 var added = data.USERs.Single(u => u.EMAIL == "moi.them@test.vn");

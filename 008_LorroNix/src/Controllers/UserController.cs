@@ -75,8 +75,12 @@ namespace LorroNix.Controllers
             {
                 USER user = InsertUser(ODdata, model);
                 ODdata.SubmitChanges();
-                Session["UserID"] = user.ID;
-                Session["UserFullName"] = user.FULLNAME;
+                // Cán bộ đang đăng nhập thêm người dùng thì vẫn giữ phiên của mình
+                if (Session["UserId"] == null)
+                {
+                    Session["UserID"] = user.ID;
+                    Session["UserFullName"] = user.FULLNAME;
+                }
 
 
                 return RedirectToAction("Index");
