@@ -9,7 +9,7 @@
 #   NO_BUILD=1 serve the last build
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-web=$here/008_LorroNix/src
+web=$here/src/LorroNix
 PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-$((PORT + 1))}
 SMTP_PORT=${SMTP_PORT:-$((PORT + 2))}
