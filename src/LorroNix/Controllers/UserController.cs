@@ -11,7 +11,7 @@ namespace LorroNix.Controllers
 {
     public class UserController : Controller
     {
-        private readonly ODdataDataContext ODdata = new ODdataDataContext(System.Configuration.ConfigurationManager.ConnectionStrings["OpenDayConnectionString"].ConnectionString);
+        private readonly ODdataDataContext ODdata = new ODdataDataContext(System.Configuration.ConfigurationManager.ConnectionStrings["OpendayConnectionString"].ConnectionString);
 
         // 2 Tài khoản Email hoạt động song song (Khớp số tài khoản với mã cấu hình)
         private readonly string[] MailAccs = { "event@openday.example", "event2@openday.example" };
@@ -78,7 +78,7 @@ namespace LorroNix.Controllers
                 // Cán bộ đang đăng nhập thêm người dùng thì vẫn giữ phiên của mình
                 if (Session["UserId"] == null)
                 {
-                    Session["UserID"] = user.ID;
+                    Session["UserId"] = user.ID;
                     Session["UserFullName"] = user.FULLNAME;
                 }
 
