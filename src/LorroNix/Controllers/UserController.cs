@@ -14,8 +14,8 @@ namespace LorroNix.Controllers
         private readonly ODdataDataContext ODdata = new ODdataDataContext(System.Configuration.ConfigurationManager.ConnectionStrings["OpendayConnectionString"].ConnectionString);
 
         // 2 Tài khoản Email hoạt động song song (Khớp số tài khoản với mã cấu hình)
-        private readonly string[] MailAccs = { "event@openday.example", "event2@openday.example" };
-        private readonly string[] MailPasss = { "<MAIL_APP_PASSWORD_1>", "<MAIL_APP_PASSWORD_2>" };
+        private readonly string[] MailAccounts = { "event@openday.example", "event2@openday.example" };
+        private readonly string[] MailPasswords = { "<MAIL_APP_PASSWORD_1>", "<MAIL_APP_PASSWORD_2>" };
 
         public ActionResult Index()
         {
@@ -228,9 +228,9 @@ namespace LorroNix.Controllers
             try
             {
                 // xoay vong 2 account
-                int accIndex = indexCounter % 2;
-                string senderEmail = MailAccs[accIndex];
-                string senderAppPass = MailPasss[accIndex];
+                int accIndex = indexCounter % MailAccounts.Length;
+                string senderEmail = MailAccounts[accIndex];
+                string senderAppPass = MailPasswords[accIndex];
 
                 // Tạo đường link đăng nhập và API tạo ảnh QR siêu tốc độ
                 string checkinUrl = "https://openday.example/Account/SignIn/" + user.ID.Trim();
@@ -302,15 +302,15 @@ namespace LorroNix.Controllers
                     client.UseDefaultCredentials = false;
                     client.Credentials = new NetworkCredential(senderEmail, senderAppPass); // Xài biến chuẩn
 
-                    using (MailMessage mails = new MailMessage())
+                    using (MailMessage mail = new MailMessage())
                     {
-                        mails.From = new MailAddress(senderEmail, "Torvilix Open Day"); // Xài biến chuẩn
-                        mails.To.Add(new MailAddress(user.EMAIL.Trim()));
-                        mails.Subject = subject;
-                        mails.Body = body;
-                        mails.IsBodyHtml = true;
+                        mail.From = new MailAddress(senderEmail, "Torvilix Open Day"); // Xài biến chuẩn
+                        mail.To.Add(new MailAddress(user.EMAIL.Trim()));
+                        mail.Subject = subject;
+                        mail.Body = body;
+                        mail.IsBodyHtml = true;
 
-                        client.Send(mails);
+                        client.Send(mail);
                     }
                 }
 
