@@ -33,7 +33,7 @@ namespace ASP
             // marked as registered or conflicting.
             var registeredIds = ViewBag.RegisteredClassIds as List<int> ?? new List<int>();
             // These are the visitor's own sessions. Every conflict check compares against them.
-            var RegisterdClass = Model.Where(x => registeredIds.Contains(x.ClassId)).ToList();
+            var registeredClasses = Model.Where(x => registeredIds.Contains(x.ClassId)).ToList();
             // The grid origin is 08:00. Row positions compare each class's time of day against it,
             // so the day's classes are drawn whatever the date they are viewed on.
             var startTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 8, 0, 0);
@@ -237,7 +237,7 @@ WriteLiteral("\r\n");
             // Two intervals overlap when each one starts before the other ends. Touching edges do
             // not count, so 09:00-10:00 and 10:00-11:00 give no conflict. The visitor's own
             // sessions are excluded so they are never marked as clashing with themselves.
-            bool hasConflict = !isMine && RegisterdClass.Any(reg => item.StartTime < reg.EndTime && item.EndTime > reg.StartTime);
+            bool hasConflict = !isMine && registeredClasses.Any(reg => item.StartTime < reg.EndTime && item.EndTime > reg.StartTime);
 
             // Registered wins over conflict, and conflict wins over the column colour. The
             // !important rules in bg-registered and bg-conflict rely on this single choice.
@@ -357,7 +357,7 @@ WriteLiteral(">");
                 {
                     // The overlap test uses the group's shared times, so it matches the test used
                     // for each class in the other columns.
-                    bool isDemoConflict = RegisterdClass.Any(reg => group.Key.StartTime < reg.EndTime && group.Key.EndTime > reg.StartTime);
+                    bool isDemoConflict = registeredClasses.Any(reg => group.Key.StartTime < reg.EndTime && group.Key.EndTime > reg.StartTime);
                     // The group's classes are serialized into a data attribute so openPopupDemo
                     // can fill the subject dropdown without another request. Single quotes become
                     // &#39; because the attribute value is written inside single quotes, and a raw

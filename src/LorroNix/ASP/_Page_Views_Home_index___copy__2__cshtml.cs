@@ -65,7 +65,7 @@ namespace ASP
     // Lấy danh sách ID lớp đã đăng ký từ ViewBag (Controller phải truyền vào)
     var registeredIds = ViewBag.RegisteredClassIds as List<int> ?? new List<int>();
 
-    var liveClasses = Model.Where(x => registeredIds.Contains(x.ClassId)).ToList();
+    var registeredClasses = Model.Where(x => registeredIds.Contains(x.ClassId)).ToList();
     var now = DateTime.Now;
     var startOfDay = new DateTime(2025, 12, now.Day, 8, 0, 0);
 
@@ -147,10 +147,10 @@ WriteLiteral("</div>\r\n                        <div class=\"mt-1 px-2 py-0.5 bg
                     else
                     {
                         // Nếu trùng giờ với lớp đã đăng ký cùng loại cột -> Bỏ qua (thẻ đã đăng ký đã chiếm chỗ)
-                        bool hasRegistered = liveClasses.Any(reg => reg.StartTime < group.Key.EndTime && reg.EndTime > group.Key.StartTime);
+                        bool hasRegistered = registeredClasses.Any(reg => reg.StartTime < group.Key.EndTime && reg.EndTime > group.Key.StartTime);
                         if (hasRegistered)
                         {
-                            var regClass = liveClasses.FirstOrDefault(reg => reg.StartTime < group.Key.EndTime && reg.EndTime > group.Key.StartTime);
+                            var regClass = registeredClasses.FirstOrDefault(reg => reg.StartTime < group.Key.EndTime && reg.EndTime > group.Key.StartTime);
                             if (regClass != null && regClass.ClassTypeId == typeId) continue;
                         }
 

@@ -170,7 +170,7 @@ WriteLiteral(">Chưa có dữ liệu người dùng.</td>\r\n                   
                     {
                         // Row numbers start at 1 and follow the model order. Filtering hides rows
                         // without renumbering them, so the visible numbers can skip.
-                        int x = 1;
+                        int index = 1;
 
 #line default
 #line hidden
@@ -200,7 +200,7 @@ WriteLiteral(">");
 
 
 #line 82 "..\..\Views\User\List.cshtml"
-                                                                     Write(x++);
+                                                                     Write(index++);
 
 #line default
 #line hidden
