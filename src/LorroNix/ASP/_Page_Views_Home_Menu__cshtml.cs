@@ -30,7 +30,7 @@ namespace ASP {
         #line 1 "..\..\Views\Home\Menu.cshtml"
             protected global_asax ApplicationInstance {
             get {
-                return (global_asax)(((System.Web.WebPages.WebPageExecutingBase)(this)).Context.ApplicationInstance);
+                return (global_asax)(this.Context.ApplicationInstance);
             }
         }
         

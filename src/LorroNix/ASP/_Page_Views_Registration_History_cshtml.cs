@@ -998,10 +998,8 @@ WriteLiteral("\r\n    <script>\r\n        $(document).ready(function() {\r\n    
 "            lucide.createIcons();\r\n\r\n            // Hiển thị toast message từ TempData (nếu có) - Đã sửa lỗi NullReferenceException\r\n");
 
 
-    var toastMessageValue = TempData["ToastMessage"];
-    var toastTypeValue = TempData["ToastType"];
-    string message = toastMessageValue?.ToString() ?? "";
-    string type = toastTypeValue?.ToString() ?? "info";
+    string message = TempData["ToastMessage"]?.ToString() ?? "";
+    string type = TempData["ToastType"]?.ToString() ?? "info";
 
 WriteLiteral("\r\n\r\n            // Gán giá trị đã xử lý vào biến JavaScript\r\n            var message = \'");
 

@@ -47,9 +47,8 @@ WriteLiteral("\r\n");
             // so missing values show as blank fields rather than failing.
             string name = claimsIdentity.FindFirstValue(ClaimTypes.Name);
             string userId = claimsIdentity.FindFirstValue(ClaimTypes.NameIdentifier);
-            // This literal URI is the same claim type as ClaimTypes.Role. Only the first role
-            // claim is read, so a visitor with several roles sees one.
-            string role = claimsIdentity.FindFirstValue("http://schemas.microsoft.com/ws/2008/06/identity/claims/role");
+            // Only the first role claim is read, so a visitor with several roles sees one.
+            string role = claimsIdentity.FindFirstValue(ClaimTypes.Role);
 
 WriteLiteral("    <div");
 
