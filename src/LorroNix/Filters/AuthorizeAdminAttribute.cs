@@ -16,9 +16,9 @@ namespace LorroNix.Filters
         public override void OnActionExecuting(ActionExecutingContext filterContext)
         {
             var session = filterContext.HttpContext.Session;
-            string user = session["UserId"]?.ToString();
+            string userId = session["UserId"]?.ToString();
 
-            if (string.IsNullOrEmpty(user))
+            if (string.IsNullOrEmpty(userId))
             {
                 // Nếu không đăng nhập chuyển về trang chủ
                 filterContext.Result = new RedirectToRouteResult(new
@@ -27,7 +27,7 @@ namespace LorroNix.Filters
             }
 
             // Kiểm tra người dùng có tồn tại và có quyền admin không
-            var foundUser = ODdata.USERs.FirstOrDefault(u => u.ID.Trim() == user);
+            var foundUser = ODdata.USERs.FirstOrDefault(u => u.ID.Trim() == userId);
 
             // Kiểm tra quyền admin (NO = 1: cho đến NO <= 10: phải trợ lí mới vào được)
             if (foundUser == null || foundUser.NO > 10)
