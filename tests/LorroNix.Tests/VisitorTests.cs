@@ -49,8 +49,8 @@ namespace LorroNix.Tests
         {
             var user = site.AddUser();
             var booked = site.AddClass(3, 200);
-            var startedRecently = site.AddClass(3, -10);
-            var startedTooLongAgo = site.AddClass(3, -20);
+            var bookable = site.AddClass(3, 20);
+            var bookingsClosed = site.AddClass(3, 10);
             var full = site.AddClass(3, 300, capacity: 1);
             Book(site.SignedIn(site.AddUser()), full);
             var browser = site.SignedIn(user);
@@ -58,9 +58,9 @@ namespace LorroNix.Tests
 
             var cards = browser.Text("/Class/Index/3").Split(new[] { "<h3 class=\"font-bold text-primary\">" }, StringSplitOptions.None);
 
-            Assert.Contains(cards, card => card.StartsWith(startedRecently.ClassName) && card.Contains("value=\"" + startedRecently.ClassId + "\""));
+            Assert.Contains(cards, card => card.StartsWith(bookable.ClassName) && card.Contains("value=\"" + bookable.ClassId + "\""));
             Assert.Contains(cards, card => card.StartsWith(booked.ClassName) && card.Contains("Đã đăng ký") && !card.Contains("name=\"classId\""));
-            Assert.DoesNotContain(cards, card => card.StartsWith(startedTooLongAgo.ClassName) || card.StartsWith(full.ClassName));
+            Assert.DoesNotContain(cards, card => card.StartsWith(bookingsClosed.ClassName) || card.StartsWith(full.ClassName));
         }
 
         [Fact]

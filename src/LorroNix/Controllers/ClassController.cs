@@ -51,8 +51,8 @@ namespace LorroNix.Controllers
             // ⭐️ TỐI ƯU HÓA: Lưu thời gian hiện tại vào một biến
             DateTime now = DateTime.Now;
             // ⭐️ LOGIC MỚI: Tính ngưỡng thời gian đăng ký (15 phút trước tại thời điểm truy vấn chính)
-            // Đặt ngưỡng đăng ký là 15 phút trước thời điểm này
-            DateTime registrationCutoff = now.AddMinutes(-15);
+            // Đăng ký đóng 15 phút trước giờ bắt đầu (như Registration/Register), nên ngưỡng là 15 phút sau thời điểm này
+            DateTime registrationCutoff = now.AddMinutes(15);
 
             // Lấy UserId của người dùng hiện tại (nếu đã đăng nhập)
             string userId = User.Identity.GetUserId()?.Trim();
@@ -72,9 +72,9 @@ namespace LorroNix.Controllers
             List<ClassViewModel> data = new List<ClassViewModel>();
             try
             {
-                // Sessions that started within the last 15 minutes still show. With now at 10:00
-                // the cutoff is 9:45, so a 9:50 start is listed and a 9:40 start is not. The seat
-                // check below also runs in the query, so full sessions never come back.
+                // Only sessions that can still be booked show. With now at 10:00 the cutoff is
+                // 10:15, so a 10:20 start is listed and a 10:10 start is not. The seat check
+                // below also runs in the query, so full sessions never come back.
                 var query = ODdata.CLASSes
                                   .Where(c => c.ClassTypeId == id && c.IsActive == true && c.EndTime > now && c.StartTime > registrationCutoff) // ⭐️ LỌC: CHỈ HIỂN THỊ CÁC LỚP CHƯA BẮT ĐẦU (TRỪ 15 PHÚT)
                                   .Select(c => new ClassViewModel
