@@ -50,9 +50,16 @@ namespace LorroNix.Tests
         }
 
         [Fact]
-        public void AttendeeList_WithoutASession_SendsToSignIn()
+        public void AttendeeList_WithTheirSignInLinks_IsForStaffOnly()
         {
-            Assert.Equal("/Account/SignIn", Browser.Location(new Browser(site).Get("/User/Index")));
+            USER attendee;
+            do
+            {
+                attendee = site.AddUser();
+            } while (attendee.NO <= 10);
+
+            Assert.Equal("/Home/RequestPage", Browser.Location(new Browser(site).Get("/User/Index")));
+            Assert.Equal("/Home/RequestPage", Browser.Location(site.SignedIn(attendee).Get("/User/Index")));
         }
 
         [Fact]

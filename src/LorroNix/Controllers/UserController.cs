@@ -17,6 +17,7 @@ namespace LorroNix.Controllers
         private readonly string[] MailAccounts = { "event@openday.example", "event2@openday.example" };
         private readonly string[] MailPasswords = { "<MAIL_APP_PASSWORD_1>", "<MAIL_APP_PASSWORD_2>" };
 
+        [AuthorizeAdmin]
         public ActionResult Index()
         {
             if (Session["UserId"] == null)
