@@ -171,11 +171,7 @@ namespace LorroNix.Tests
         [Fact]
         public void StaffGate_SendsAnonymousVisitorsAndAttendeesToTheRequestPage()
         {
-            USER attendee;
-            do
-            {
-                attendee = site.AddUser();
-            } while (attendee.NO <= 10);
+            var attendee = site.AddAttendee();
 
             Assert.Equal("/Home/RequestPage", Browser.Location(new Browser(site).Get("/Regist/Index")));
             var browser = site.SignedIn(attendee);

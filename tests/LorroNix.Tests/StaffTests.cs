@@ -52,11 +52,7 @@ namespace LorroNix.Tests
         [Fact]
         public void AttendeeList_WithTheirSignInLinks_IsForStaffOnly()
         {
-            USER attendee;
-            do
-            {
-                attendee = site.AddUser();
-            } while (attendee.NO <= 10);
+            var attendee = site.AddAttendee();
 
             Assert.Equal("/Home/RequestPage", Browser.Location(new Browser(site).Get("/User/Index")));
             Assert.Equal("/Home/RequestPage", Browser.Location(site.SignedIn(attendee).Get("/User/Index")));

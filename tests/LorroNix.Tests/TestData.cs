@@ -26,6 +26,17 @@ namespace LorroNix.Tests
             return user;
         }
 
+        // An attendee past the staff gate's first ten (USER.NO above 10), whatever the tests added before.
+        public static USER AddAttendee(this SiteFixture site)
+        {
+            USER attendee;
+            do
+            {
+                attendee = site.AddUser();
+            } while (attendee.NO <= 10);
+            return attendee;
+        }
+
         // A session of the given type starting the given minutes from now and lasting an hour.
         public static CLASS AddClass(this SiteFixture site, int typeId, double startsInMinutes, int capacity = 30)
         {
