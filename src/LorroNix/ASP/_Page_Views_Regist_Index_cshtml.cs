@@ -28,9 +28,9 @@ namespace ASP {
              
                 // These are declared once outside the loop and overwritten for every row. Each row
                 // must therefore set all three before the row markup uses them.
-                System.Double progress;
-                System.String progressClass;
-                System.String textClass;
+                double progress;
+                string progressClass;
+                string textClass;
             
             
             #line default
