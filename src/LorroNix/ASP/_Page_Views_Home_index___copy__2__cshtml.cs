@@ -147,8 +147,8 @@ WriteLiteral("</div>\r\n                        <div class=\"mt-1 px-2 py-0.5 bg
                     else
                     {
                         // Nếu trùng giờ với lớp đã đăng ký cùng loại cột -> Bỏ qua (thẻ đã đăng ký đã chiếm chỗ)
-                        bool hasRegistered = registeredClasses.Any(reg => reg.StartTime < group.Key.EndTime && reg.EndTime > group.Key.StartTime);
-                        if (hasRegistered)
+                        bool isConflict = registeredClasses.Any(reg => reg.StartTime < group.Key.EndTime && reg.EndTime > group.Key.StartTime);
+                        if (isConflict)
                         {
                             var regClass = registeredClasses.FirstOrDefault(reg => reg.StartTime < group.Key.EndTime && reg.EndTime > group.Key.StartTime);
                             if (regClass != null && regClass.ClassTypeId == typeId) continue;
@@ -163,7 +163,6 @@ WriteLiteral("</div>\r\n                        <div class=\"mt-1 px-2 py-0.5 bg
                             Registered = false
                         })).Replace("'", "&#39;");
 
-                        var isConflict = hasRegistered;
                         var bgClass = isConflict ? "bg-conflict" : baseClass;
                         var clickAction = isConflict ? "" : $"openPopupDemo(this, '{group.Key.StartTime.ToString("HH:mm")} - {group.Key.EndTime.ToString("HH:mm")}')";
 
