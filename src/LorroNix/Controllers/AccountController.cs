@@ -232,11 +232,10 @@ namespace LorroNix.Controllers
                 // --- 2. TẠO USER MỚI (Nếu Email chưa tồn tại trong DB) ---
                 isNewUser = true;
 
-                var googleId = loginInfo.Login.ProviderKey;
                 user = new USER
                 {
                     ID = Guid.NewGuid().ToString(),
-                    GoogleId = googleId,
+                    GoogleId = loginInfo.Login.ProviderKey,
                     EMAIL = userEmail,
                     FULLNAME = loginInfo.ExternalIdentity.Name?.Trim(), // Tự động điền tên Google
                     PictureUrl = loginInfo.ExternalIdentity.FindFirstValue("picture"),
